@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Windows;
+using Convert2IDML.Convert2IdmlBase;
 
 namespace Convert2IDML.WindowsForms
 {
@@ -11,6 +12,7 @@ namespace Convert2IDML.WindowsForms
         public InvalidActivation()
         {
             InitializeComponent();
+            txtDisplayCaption.Text = ((C2IdmlBase)Application.Current.Properties["XXMMAKRZSEAPPSETTINGS"]).InvalidActivationScreenDisplayText();
         }
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
