@@ -31,12 +31,12 @@ namespace Convert2IDML
             Properties["tokenPath"] = tokenPath;
 
             MainWindow mainWindow = new MainWindow();
-            MzUtilities mzUtilities = new MzUtilities(mainWindow);
-            MzActivationResults licenseStatus = mzUtilities.ReadTokenOnDisk();
+            MzActivationResults licenseStatus = new MzUtilities(mainWindow).ReadTokenOnDisk();
+            bool licenseActivated = MzUtilities.IsActive(licenseStatus);
             Properties["licenseStatus"] = licenseStatus;
-            Properties["licenseActivated"] = mzUtilities.IsCurrentTokenOnDiskActive();
+            Properties["licenseActivated"] = licenseActivated;
 
-            if ((bool)Properties["licenseActivated"])
+            if (licenseActivated)
             {
                 mainWindow.Show();
                 ApplicationLicenseHelper.RefreshAllPreviewPresentation();

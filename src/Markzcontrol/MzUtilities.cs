@@ -43,7 +43,14 @@ namespace Convert2IDML.Markzcontrol
 
         public bool IsCurrentTokenOnDiskActive()
         {
-            MzActivationResults results = ReadTokenOnDisk();
+            return IsActive(ReadTokenOnDisk());
+        }
+
+        /// <summary>
+        /// A license is active when its token is readable and neither expired.
+        /// </summary>
+        public static bool IsActive(MzActivationResults results)
+        {
             return results.tokenIsReadable && !results.dateIsExpired && !results.isHardExpired;
         }
     }

@@ -19,8 +19,7 @@ namespace Convert2IDML.Search
 
             string productName = ((IC2IdmlBase)System.Windows.Application.Current.Properties["XXMMAKRZSEAPPSETTINGS"]).GetLicenseApplicationName().ToString();
             if (System.Windows.Application.Current.Properties["licenseStatus"] is MzActivationResults status &&
-                status.tokenIsReadable && !status.dateIsExpired && !status.isHardExpired &&
-                new MzUtilities(mainWindow).IsCurrentTokenOnDiskActive())
+                MzUtilities.IsActive(status) && new MzUtilities(mainWindow).IsCurrentTokenOnDiskActive())
             {
                 mainWindow.Title = productName;
             }
