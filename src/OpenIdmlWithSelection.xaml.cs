@@ -20,15 +20,15 @@ namespace Convert2IDML.WindowsForms
             InitializeComponent();
             InitializeCompatibleApplicationList();
 
-            lvCompatibleAppliations.ItemsSource = _compatibleApplicationList;
+            lvCompatibleApplications.ItemsSource = _compatibleApplicationList;
         }
 
-        private void Button_Click(object sender, RoutedEventArgs e)
+        private void btnSelect_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
 
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void btnSelectAnother_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.FileName = "";
