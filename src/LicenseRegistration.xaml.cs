@@ -84,7 +84,7 @@ namespace Convert2IDML.WindowsForms
 
                 // Old .mztok files are removed first, so a token from an earlier activation cannot
                 // pass the disk check that follows.
-                DeleteExitingToken();
+                DeleteExistingToken();
                 SubmitActivation(activationData);
 
             }
@@ -150,7 +150,7 @@ namespace Convert2IDML.WindowsForms
 
             // Captured before any Show call below, so it records whether the main window was
             // already on screen.
-            bool mainShell = _mainWindow != null && _mainWindow.IsLoaded && _mainWindow.IsVisible;
+            bool mainWindowWasShown = _mainWindow != null && _mainWindow.IsLoaded && _mainWindow.IsVisible;
             bool initialActivation = false;
             if (System.Windows.Application.Current?.Properties != null &&
                 System.Windows.Application.Current.Properties.Contains("initialActivation"))
@@ -169,14 +169,14 @@ namespace Convert2IDML.WindowsForms
                 registration.Show();
                 _mainWindow?.Show();
             }
-            else if (!mainShell)
+            else if (!mainWindowWasShown)
             {
                 // Restore main before closing the dialog window.
                 _mainWindow?.Show();
             }
 
             // The About window opens only when the main window was not already showing.
-            if (!mainShell)
+            if (!mainWindowWasShown)
             {
                 showAboutWindow();
             }
@@ -221,7 +221,7 @@ namespace Convert2IDML.WindowsForms
             aboutFrame.Show();
         }
 
-        void DeleteExitingToken()
+        void DeleteExistingToken()
         {
             // A missing "tokenPath" entry or folder throws here, and the caller's catch then skips
             // submission.
@@ -262,15 +262,14 @@ namespace Convert2IDML.WindowsForms
         }
 
         /// <summary>
-        /// Both boxes run the same check, so it does not matter which handler each box is wired to.
         /// SelectionChanged also fires as the caret moves while typing.
         /// </summary>
-        private void txtLicenseId_SelectionChanged(object sender, RoutedEventArgs e)
+        private void txtEmailAddress_SelectionChanged(object sender, RoutedEventArgs e)
         {
             btnActivateLicense.IsEnabled = validateDataEntryReady();
         }
 
-        private void txtActivationCode_SelectionChanged(object sender, RoutedEventArgs e)
+        private void txtLicenseId_SelectionChanged(object sender, RoutedEventArgs e)
         {
             btnActivateLicense.IsEnabled = validateDataEntryReady();
         }
@@ -284,7 +283,7 @@ namespace Convert2IDML.WindowsForms
 
             if (System.Windows.Application.Current.Properties["registrationKey"].ToString() != string.Empty)
             {
-                var posArray = System.Windows.Application.Current.Properties["registrationKey"].ToString() != "";
+                var hasRegistrationKey = System.Windows.Application.Current.Properties["registrationKey"].ToString() != "";
             }
         }
 
