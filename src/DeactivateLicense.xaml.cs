@@ -66,7 +66,7 @@ namespace Convert2IDML.WindowsForms
         }
 
         /// <summary>
-        /// Deletes mztok file from directory in order to dectivate license
+        /// Deletes mztok file from directory in order to deactivate license
         /// </summary>
         private void DeleteMzTokFile()
         {
