@@ -228,8 +228,7 @@ namespace Convert2IDML.WindowsForms
             string[] filePaths = Directory.GetFiles(System.Windows.Application.Current.Properties["tokenPath"].ToString(), "*.mztok");
             if (filePaths.Length != 0)
             {
-                int i = 0;
-                for (i = 0; i < filePaths.Length; i++)
+                for (int i = 0; i < filePaths.Length; i++)
                 {
                     File.Delete(filePaths[i]);
                 }
